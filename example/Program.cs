@@ -1,0 +1,20 @@
+using DeepL.Models.Glossary;
+using DeepL.Models.Oidc.Api;
+
+var glossary = new GlossaryRequester(new HttpClient { BaseAddress = new Uri(args[0]) });
+var user = new UserProduct("example");
+var termbase = await glossary.CreateTermbaseAsync(user, "Animals");
+Console.WriteLine($"Created {termbase.Id}");
+Console.WriteLine($"Got {(await glossary.GetTermbaseAsync(user, termbase.Id)).Name}");
+termbase = await glossary.ChangeTermbaseNameAsync(user, termbase, "Pets");
+Console.WriteLine($"Renamed {termbase.Name}");
+var dictionary = await glossary.GetTermDictionaryAsync(user, termbase, new("en"), new("de"));
+Console.WriteLine($"Began {dictionary.Id}");
+dictionary.Entries["cat"] = "Katze";
+dictionary.Entries["dog"] = "Hund";
+Console.WriteLine($"Uploaded {(await glossary.UpdateTermDictionaryAsync(user, dictionary)).Id}");
+Console.WriteLine($"Dictionaries: {(await glossary.GetTermDictionariesAsync(user, termbase)).Count()}");
+Console.WriteLine($"Listed {(await glossary.GetTermbasesAsync(user)).Count()}");
+Console.WriteLine($"Token until {(await glossary.GetTermbaseAccessTokenAsync(user, termbase)).ExpirationTime}");
+await glossary.DeleteTermbaseAsync(user, termbase);
+Console.WriteLine("Deleted");
